@@ -13,6 +13,7 @@ namespace SecretInput
         {
 
             InitializeComponent();
+            refreshStepUI();
             this.Loaded += (r, s) =>
             {
                 // With WindowStyle None there is no title bar, so a press anywhere on the window
@@ -40,8 +41,8 @@ namespace SecretInput
 
         private void BtnNextClick(object sender, MouseButtonEventArgs e)
         {
-            // The counter moves before the redraw, so pressing "完成" on step 2 reaches step 3 and
-            // closes the window.
+            // The counter moves before the redraw, so pressing "完成" on step 2 or 4 reaches step 3 or 5
+            // and closes the window.
             this.step += 1;
             refreshStepUI();
         }
@@ -73,6 +74,7 @@ namespace SecretInput
                     this.txtNext.Content = "完成";
                     break;
                 case 3:
+                case 5:
                     this.Close();
                     break;
                 case 4:
@@ -86,6 +88,8 @@ namespace SecretInput
         }
         private void BtnAnalogFillClick(object sender, MouseButtonEventArgs e)
         {
+            this.step = 4;
+            refreshStepUI();
         }
     }
 }
