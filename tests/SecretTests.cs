@@ -18,6 +18,7 @@ namespace SecretInput.Tests
         {
             Assert.Equal(Hex, Secret.Encrypt(Text, Key, Iv));
             Assert.Equal("", Secret.Encrypt(Text, "0123456789abcde", Iv));
+            Assert.Equal(Text, Secret.Decrypt(Secret.Encrypt(Text, Key), Key, ""));
         }
 
         [Fact]

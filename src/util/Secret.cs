@@ -21,7 +21,7 @@ namespace SecretInput.util
       }
       byte[] paramBytes = Encoding.UTF8.GetBytes(value);
       byte[] keyBytes = Encoding.UTF8.GetBytes(key);
-      byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+      byte[] ivBytes = iv.Length == 0 ? new byte[16] : Encoding.UTF8.GetBytes(iv);
       using (RijndaelManaged aes = new RijndaelManaged())
       {
         aes.Key = keyBytes;
@@ -64,7 +64,7 @@ namespace SecretInput.util
       }
 
       byte[] paramBytes = Encoding.UTF8.GetBytes(key);
-      byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+      byte[] ivBytes = iv.Length == 0 ? new byte[16] : Encoding.UTF8.GetBytes(iv);
 
       byte[] toDecryptArray = UnHex(toDecrypt, "utf-8");
 
@@ -89,6 +89,11 @@ namespace SecretInput.util
       catch
       {
         return "";
+      }
+      finally
+      {
+        transform.Dispose();
+        aes.Dispose();
       }
     }
 
