@@ -13,15 +13,15 @@ namespace SecretInput
 
             InitializeComponent();
             refreshStepUI();
-            this.Loaded += (r, s) =>
+            this.Loaded += (sender, e) =>
             {
                 // With WindowStyle None there is no title bar, so a press anywhere on the window
                 // starts the drag.
-                this.MouseDown += (x, y) =>
+                this.MouseDown += (mouseSender, mouseEvent) =>
                 {
                     // DragMove throws unless the left button is down, so presses of other buttons
                     // are ignored here.
-                    if (y.LeftButton == MouseButtonState.Pressed)
+                    if (mouseEvent.LeftButton == MouseButtonState.Pressed)
                     {
                         this.DragMove();
                     }

@@ -62,7 +62,7 @@ namespace SecretInput.util
         key = key.Substring(0, 16);
       }
 
-      byte[] paramBytes = Encoding.UTF8.GetBytes(key);
+      byte[] keyBytes = Encoding.UTF8.GetBytes(key);
       byte[] ivBytes = iv.Length == 0 ? new byte[16] : Encoding.UTF8.GetBytes(iv);
 
       byte[] toDecryptArray = UnHex(toDecrypt, "utf-8");
@@ -73,7 +73,7 @@ namespace SecretInput.util
       }
 
       RijndaelManaged aes = new RijndaelManaged();
-      aes.Key = paramBytes;
+      aes.Key = keyBytes;
       aes.IV = ivBytes;
       aes.Mode = CipherMode.CBC;
       aes.Padding = PaddingMode.PKCS7;
