@@ -78,11 +78,10 @@ namespace SecretInput.util
       aes.Mode = CipherMode.CBC;
       aes.Padding = PaddingMode.PKCS7;
       ICryptoTransform transform = aes.CreateDecryptor();
-      byte[] resultArray=null;
       try
       {
-        resultArray = transform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
-        return System.Text.Encoding.UTF8.GetString(resultArray).Replace("\0", "");
+        byte[] resultArray = transform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
+        return Encoding.UTF8.GetString(resultArray).Replace("\0", "");
 
       }
       catch
